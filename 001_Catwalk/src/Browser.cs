@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using SELREREX;
 using System.Collections;
 using System.Diagnostics;
-using Receipt;
+using CatwalkUtils;
 
 namespace Catwalk
 {
@@ -221,11 +221,13 @@ namespace Catwalk
                 }
             }
 
-            // Connections that the service no longer reports are removed.
+            // Connections that the service no longer reports are removed; the group's content
+            // nodes are UpdateNode's.
             foreach (TreeNode tn in viewNodes)
             {
                 // it's gone
-                view.Nodes.Remove(tn);
+                if (tn.Tag.GetType() != typeof(ContentNode))
+                    view.Nodes.Remove(tn);
             }
         }
 

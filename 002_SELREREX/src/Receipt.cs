@@ -28,6 +28,7 @@ public class Receipt : IDisposable {
 
 public enum ReceiptStatus {
 	tb_receipt_success = 0,
+	Valid = tb_receipt_success,
 	tb_missing_message = 1,
 	tb_invalid_payload_len = 2,
 	tb_bad_short_check_digit = 3,
