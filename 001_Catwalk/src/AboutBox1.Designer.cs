@@ -12,12 +12,12 @@ namespace Catwalk
             // 
             this.aboutText.Location = new System.Drawing.Point(12, 12);
             this.aboutText.Name = "aboutText";
-            this.aboutText.Size = new System.Drawing.Size(260, 70);
+            this.aboutText.Size = new System.Drawing.Size(300, 70);
             // 
             // okButton
             // 
             this.okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.okButton.Location = new System.Drawing.Point(197, 90);
+            this.okButton.Location = new System.Drawing.Point(237, 90);
             this.okButton.Size = new System.Drawing.Size(75, 23);
             this.okButton.Text = "OK";
             // 
@@ -25,7 +25,7 @@ namespace Catwalk
             // 
             this.AcceptButton = this.okButton;
             this.CancelButton = this.okButton;
-            this.ClientSize = new System.Drawing.Size(284, 125);
+            this.ClientSize = new System.Drawing.Size(324, 125);
             this.Controls.Add(this.aboutText);
             this.Controls.Add(this.okButton);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;

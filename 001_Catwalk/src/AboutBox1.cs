@@ -14,7 +14,7 @@ namespace Catwalk
             InitializeComponent();
             Assembly program = typeof(AboutBox1).Assembly;
             aboutText.Text = Attribute<AssemblyProductAttribute>(program).Product + "\n"
-                + "Version " + Attribute<AssemblyInformationalVersionAttribute>(program).InformationalVersion + "\n"
+                + "Version " + program.GetName().Version + "\n"
                 + Attribute<AssemblyCompanyAttribute>(program).Company + "\n"
                 + Attribute<AssemblyCopyrightAttribute>(program).Copyright;
         }

@@ -207,6 +207,7 @@ namespace Catwalk
                 if (view.Nodes.ContainsKey(desc))
                 {
                     // update i.e. seen before
+                    AddConnectionToNode(Convert.ToInt32(groupID), desc, view.TreeView.Nodes);
                     TreeNode tn = null;
                     if ((tn = FindNode(viewNodes.GetEnumerator(), desc)) != null)
                     {
