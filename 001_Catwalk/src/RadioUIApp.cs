@@ -25,7 +25,6 @@ namespace Catwalk
         {
             ProcessStartInfo spawn = new ProcessStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "RadioService.exe"), operation);
             spawn.Verb = "runas";
-            spawn.UseShellExecute = true;
             try
             {
                 using (Process p = Process.Start(spawn))
