@@ -18,7 +18,7 @@ namespace Catwalk
 
         private Network network;
         private Socket socket;
-        private List<string> seen = new List<string>();
+        private HashSet<string> seen = new HashSet<string>();
 
         public event EventHandler DeviceFound;
 
@@ -70,14 +70,14 @@ namespace Catwalk
                     Match location = Regex.Match(Encoding.ASCII.GetString(buffer, 0, length), @"^LOCATION:\s*(\S+)", RegexOptions.IgnoreCase | RegexOptions.Multiline);
                     if (!location.Success)
                         continue;
+                    string url = location.Groups[1].Value;
                     lock (seen)
                     {
-                        if (seen.Contains(location.Groups[1].Value))
+                        if (!seen.Add(url))
                             continue;
-                        seen.Add(location.Groups[1].Value);
                     }
                     if (DeviceFound != null)
-                        DeviceFound(new UPnPDeviceControlPoint(new Uri(location.Groups[1].Value)), EventArgs.Empty);
+                        DeviceFound(new UPnPDeviceControlPoint(new Uri(url)), EventArgs.Empty);
                 }
             }
             catch (SocketException)

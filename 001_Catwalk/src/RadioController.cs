@@ -207,7 +207,7 @@ namespace Catwalk
 			try {
 				// Writes the HKCU Run entry, so autostart applies only to the current user; any
 				// failure returns false instead of throwing.
-				Microsoft.Win32.Registry.SetValue( "HKEY_CURRENT_USER\\Software\\Microsoft\\Windows\\CurrentVersion\\Run", "RadioService", "\"" + System.IO.Path.Combine( AppDomain.CurrentDomain.BaseDirectory, "RadioService.exe" ) + "\" /f", Microsoft.Win32.RegistryValueKind.String );
+				Microsoft.Win32.Registry.SetValue( "HKEY_CURRENT_USER\\Software\\Microsoft\\Windows\\CurrentVersion\\Run", "RadioService", "\"" + RadioUIApp.servicePath + "\" /f", Microsoft.Win32.RegistryValueKind.String );
 				return true;
 			}
 			catch {

@@ -10,6 +10,11 @@ namespace Catwalk
     {
         public static RadioModel radioModel;
 
+        /// <summary>
+        /// The radio service's program, beside this one.
+        /// </summary>
+        public static readonly string servicePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "RadioService.exe");
+
         [STAThread]
         static void Main()
         {
@@ -23,7 +28,7 @@ namespace Catwalk
         /// </summary>
         public static bool ElevatedOperation(string operation)
         {
-            ProcessStartInfo spawn = new ProcessStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "RadioService.exe"), operation);
+            ProcessStartInfo spawn = new ProcessStartInfo(servicePath, operation);
             spawn.Verb = "runas";
             try
             {

@@ -2,7 +2,6 @@
 // "MediaRenderer.exe NAME ADDRESS" answers SSDP searches on the interface ADDRESS, serves its
 // description over HTTP and prints each SetAVTransportURI and Play it receives; it plays nothing.
 using System;
-using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
