@@ -48,11 +48,16 @@ static class App
         return browser;
     }
 
+    /// <summary>
+    /// Under Mono, a call that meets the service's exit can fail with IOException, so the service
+    /// is given time to go before its status is asked.
+    /// </summary>
     public static void StopService()
     {
         try
         {
             Model.admin.RequestShutdown();
+            Thread.Sleep(1000);
         }
         catch (RemotingException)
         {

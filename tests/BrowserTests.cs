@@ -14,7 +14,8 @@ public class BrowserTests
         Assert.Equal("Catwalk Radio - Not purchased", browser.Text);
         Assert.StartsWith("Catwalk Radio (Host ", App.Tree(browser).Nodes[0].Text);
 
-        App.Pump(() => App.Node(browser, "Kitchen") != null);
+        // The content can arrive while the service still reads as starting.
+        App.Pump(() => App.Node(browser, "Kitchen") != null && App.Tree(browser).Nodes[0].Text.EndsWith("(Host running)"));
         Assert.Equal("Test Radio (Host running)", App.Tree(browser).Nodes[0].Text);
         Assert.Equal("http://127.0.0.1:8000/smooth", App.Node(browser, "2").ToolTipText);
         // The connection stands under its group beside the group's stations.
@@ -70,11 +71,13 @@ public class BrowserTests
         Browser browser = App.Running(RadioModel.ServiceRunMode.ApplicationOnly);
         App.Call(browser, "exitToolStripMenuItem_Click");
         Assert.True(browser.IsDisposed);
+        Thread.Sleep(1000);
         App.Pump(() => App.Model.status.status == RadioController.Status.Stopped);
 
         browser = App.Running(RadioModel.ServiceRunMode.LoggedInUser);
         browser.Close();
         Thread.Sleep(1000);
         Assert.Equal(AdminInterface.Status.Started, App.Model.admin.status);
+        App.StopService();
     }
 }
