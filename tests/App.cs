@@ -21,6 +21,8 @@ static class App
 
     static App()
     {
+        // Opens the X connection before this process has children, whose signals can break it.
+        Application.DoEvents();
         Environment.CurrentDirectory = Bin;
         // The service that the program starts reads this file.
         Environment.SetEnvironmentVariable("RADIOSERVICE_STATIONS", StationsFile);
