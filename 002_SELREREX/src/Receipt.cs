@@ -57,10 +57,13 @@ public unsafe Receipt() {
 
 	iReceipt = (tb_receipt *)Module1.@new((uint)
 				sizeof(tb_receipt));
+	// Native new leaves the memory as it was: start from an empty receipt for accessors called
+	// before Set().
+	*iReceipt = new tb_receipt();
 }
 
 
-// Releases the native receipt; called from Dispose().
+// Releases the native receipt; called from Dispose() and the finalizer.
 
 unsafe void dh() {
 	Module1.delete(iReceipt);
@@ -173,10 +176,12 @@ public override unsafe string ToString() {
 // Lastly the standard .net Dispose() plumbing.
 
 protected virtual void Dispose(bool disposing) {
-	// Native memory is freed only on the disposing path.
-	if (disposing) {
-		dh();
-	}
+	// Native memory is freed on both paths.
+	dh();
+}
+
+~Receipt() {
+	Dispose(false);
 }
 
 public void Dispose() {
