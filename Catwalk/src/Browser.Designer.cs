@@ -59,7 +59,7 @@ namespace Catwalk
             this.serviceView.Name = "serviceView";
             this.serviceView.Size = new System.Drawing.Size(494, 252);
             this.serviceView.TabIndex = 0;
-            this.serviceView.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.treeView1_AfterSelect);
+            this.serviceView.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.serviceView_AfterSelect);
             this.serviceView.NodeMouseClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.serviceView_NodeMouseClick);
             // 
             // iSendToContextMenuStrip

@@ -56,13 +56,13 @@ namespace Catwalk
                 // The menu item holds the AVTransport control point in its Tag for SendTo_Clicked.
                 AVTControlPoint control = new AVTControlPoint(
                     cp.GetService("urn:upnp-org:serviceId:AVTransport"));
-                ToolStripMenuItem tbtm = new ToolStripMenuItem("Send to " + cp.iName
+                ToolStripMenuItem menuItem = new ToolStripMenuItem("Send to " + cp.iName
                     , null, new EventHandler(SendTo_Clicked));
-                tbtm.Tag = control;
+                menuItem.Tag = control;
                 
                 // Inserting at the front keeps the separator and "Refresh" at the end, which
                 // sendToToolStripMenuItem_Click relies on when it clears the device entries.
-                iSendToContextMenuStrip.Items.Insert(0, tbtm);
+                iSendToContextMenuStrip.Items.Insert(0, menuItem);
             }
             catch (Exception ex)
             {
@@ -85,9 +85,9 @@ namespace Catwalk
             if (cn.URL == null)
                 return;
 
-            ToolStripMenuItem tbtm = sender as ToolStripMenuItem;
+            ToolStripMenuItem menuItem = sender as ToolStripMenuItem;
 
-            AVTControlPoint control = tbtm.Tag as AVTControlPoint;
+            AVTControlPoint control = menuItem.Tag as AVTControlPoint;
             // The transport URI is set with empty metadata before Play is called.
             control.SetAVTransportURI(cn.URL, "");
             control.Play();
@@ -162,7 +162,7 @@ namespace Catwalk
                 else
                 {
                     // new group or new item
-                    TreeNode tn = AddContentNode(cn, view.Nodes);
+                    AddContentNode(cn, view.Nodes);
                 }
             }
 
@@ -283,10 +283,10 @@ namespace Catwalk
                 {
                     // Group IDs match node names. The search covers all levels, and only the first
                     // match is updated. Groups that are not in the tree are skipped.
-                    TreeNode[] aTreeView = nodes.Find(id, true);
-                    if (aTreeView.Length > 0)
+                    TreeNode[] groupNodes = nodes.Find(id, true);
+                    if (groupNodes.Length > 0)
                     {
-                        UpdateConnectionNode(id, aTreeView[0]);
+                        UpdateConnectionNode(id, groupNodes[0]);
                     }
                 }
             }
@@ -384,15 +384,15 @@ namespace Catwalk
                 t.ToolTipText = tt;
             }
 
-            foreach (ContentNode cone in cn.Children)
+            foreach (ContentNode child in cn.Children)
             {
-                AddContentNode(cone, t.Nodes);
+                AddContentNode(child, t.Nodes);
             }
 
             return t;
         }
 
-       private void treeView1_AfterSelect(object sender, TreeViewEventArgs e)
+       private void serviceView_AfterSelect(object sender, TreeViewEventArgs e)
         {
             RefreshOffsetControls();
         }
