@@ -47,7 +47,7 @@ namespace Catwalk
             {
                 seen.Clear();
             }
-            string search = "M-SEARCH * HTTP/1.1\r\nHOST: 239.255.255.250:1900\r\nMAN: \"ssdp:discover\"\r\nMX: 2\r\nST: " + target + "\r\n\r\n";
+            string search = "M-SEARCH * HTTP/1.1\r\nHOST: " + ssdpGroup + "\r\nMAN: \"ssdp:discover\"\r\nMX: 2\r\nST: " + target + "\r\n\r\n";
             socket.SendTo(Encoding.ASCII.GetBytes(search), ssdpGroup);
         }
 
